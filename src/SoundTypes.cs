@@ -1,0 +1,5 @@
+public enum SoundTypes
+{
+    anItemDan,
+    anItem
+}
