@@ -6,11 +6,17 @@ using UnityEngine.UI;
 public class ItemControll : MonoBehaviour
 {
     public int id;
+    bool daAn;
+    private void OnEnable()
+    {
+        daAn = false;
+    }
     private void OnTriggerEnter2D(Collider2D other)
     {
-        // Only colliders tagged "vachamp" collect items; anything else passes through untouched.
-        if (other.gameObject.tag=="vachamp")
+        // Only colliders tagged "vachamp" collect items, once a spawn; anything else passes through untouched.
+        if (other.gameObject.tag=="vachamp" && !daAn)
         {
+            daAn = true;
             // Ids 1, 100 and 1000 grant weapons, 12 a bomb, 0 and 2 to 11 points; any other id
             // gives nothing but is still despawned.
             if (id == 1)
@@ -100,8 +106,7 @@ public class ItemControll : MonoBehaviour
                 PlayerControl.Instance.anBom();
                 SoundManagerController.Instance.PlaySound(SoundTypes.anItemDan);
             }
-            // Every pickup that reaches here is despawned, whatever its id, so a second trigger
-            // within the 0.1 s delay can award it twice.
+            // Every pickup that reaches here is despawned, whatever its id.
             StartCoroutine(DestroyItem());
         }
     }

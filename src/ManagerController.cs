@@ -312,6 +312,9 @@ public class ManagerController : MonoBehaviour
         PanelVictory.SetActive(false);
         PanelClose.SetActive(false);
         PanelPause.SetActive(false);
+        buttonPause.GetComponent<Image>().sprite = imgPause[0];
+        pause = false;
+        Time.timeScale = 1;
     }
     // Play game
     public void ChonMiss(int lv)

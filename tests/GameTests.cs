@@ -147,6 +147,7 @@ public class GameTests
     [InlineData("btnReSum")]
     [InlineData("btnRestart")]
     [InlineData("btnBack")]
+    [InlineData("btnChoilai")]
     public void PauseStopsTimeAndEachWayOutStartsIt(string way)
     {
         mc.ChonMiss(1);
