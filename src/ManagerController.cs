@@ -77,134 +77,134 @@ public class ManagerController : MonoBehaviour
                 // rerun before SetInfor because pooled instances keep old state.
                 if (item.Id ==101)
                 {
-                    Transform ttttt = PoolManager.Pools["enemy"].Spawn(Enemies[3].transform);
-                    ttttt.GetComponent<oldMan>().Id = item.Id;
-                    ttttt.GetComponent<oldMan>().Start();
-                    ttttt.transform.SetParent(Contain);
-                    ttttt.GetComponent<ItemBase>().SetInfor(item);
+                    Transform spawned = PoolManager.Pools["enemy"].Spawn(Enemies[3].transform);
+                    spawned.GetComponent<oldMan>().Id = item.Id;
+                    spawned.GetComponent<oldMan>().Start();
+                    spawned.transform.SetParent(Contain);
+                    spawned.GetComponent<ItemBase>().SetInfor(item);
                 }
                 else
                 if (item.Id == 102)
                 {
-                    Transform ttttt = PoolManager.Pools["enemy"].Spawn(Enemies[3].transform);
-                    ttttt.GetComponent<oldMan>().Id = item.Id;
-                    ttttt.GetComponent<oldMan>().Start();
-                    ttttt.transform.SetParent(Contain);
-                    ttttt.GetComponent<ItemBase>().SetInfor(item);
+                    Transform spawned = PoolManager.Pools["enemy"].Spawn(Enemies[3].transform);
+                    spawned.GetComponent<oldMan>().Id = item.Id;
+                    spawned.GetComponent<oldMan>().Start();
+                    spawned.transform.SetParent(Contain);
+                    spawned.GetComponent<ItemBase>().SetInfor(item);
                 }
                 else
                 if (item.Id == 103)
                 {
-                    Transform ttttt = PoolManager.Pools["enemy"].Spawn(Enemies[3].transform);
-                    ttttt.GetComponent<oldMan>().Id = item.Id;
-                    ttttt.GetComponent<oldMan>().Start();
-                    ttttt.transform.SetParent(Contain);
-                    ttttt.GetComponent<ItemBase>().SetInfor(item);
+                    Transform spawned = PoolManager.Pools["enemy"].Spawn(Enemies[3].transform);
+                    spawned.GetComponent<oldMan>().Id = item.Id;
+                    spawned.GetComponent<oldMan>().Start();
+                    spawned.transform.SetParent(Contain);
+                    spawned.GetComponent<ItemBase>().SetInfor(item);
                 }
                 else
                 if (item.Id == 100)
 				{
-					Transform ttttt = PoolManager.Pools["enemy"].Spawn(Enemies[2].transform);
-					ttttt.transform.SetParent(Contain);
-					ttttt.GetComponent<ItemBase>().SetInfor(item);
+					Transform spawned = PoolManager.Pools["enemy"].Spawn(Enemies[2].transform);
+					spawned.transform.SetParent(Contain);
+					spawned.GetComponent<ItemBase>().SetInfor(item);
 				}
 				else
 					if (item.Id == 104)
 					{
-						Transform ttttt = PoolManager.Pools["enemy"].Spawn(Enemies[7].transform);
-						ttttt.transform.SetParent(Contain);
-						ttttt.GetComponent<ItemBase>().SetInfor(item);
+						Transform spawned = PoolManager.Pools["enemy"].Spawn(Enemies[7].transform);
+						spawned.transform.SetParent(Contain);
+						spawned.GetComponent<ItemBase>().SetInfor(item);
 					}
 				else
 					if (item.Id == 105)
 					{
-						Transform ttttt = PoolManager.Pools["enemy"].Spawn(Enemies[9].transform);
-						ttttt.transform.SetParent(Contain);
-						ttttt.GetComponent<ItemBase>().SetInfor(item);
+						Transform spawned = PoolManager.Pools["enemy"].Spawn(Enemies[9].transform);
+						spawned.transform.SetParent(Contain);
+						spawned.GetComponent<ItemBase>().SetInfor(item);
 					}
 				else
 					if (item.Id == 106)
 					{
-						Transform ttttt = PoolManager.Pools["enemy"].Spawn(Enemies[10].transform);
-						ttttt.transform.SetParent(Contain);
-						ttttt.GetComponent<ItemBase>().SetInfor(item);	
+						Transform spawned = PoolManager.Pools["enemy"].Spawn(Enemies[10].transform);
+						spawned.transform.SetParent(Contain);
+						spawned.GetComponent<ItemBase>().SetInfor(item);	
 					}
 				else
 					if (item.Id == 107)
 					{
-						Transform ttttt = PoolManager.Pools["enemy"].Spawn(Enemies[11].transform);
-						ttttt.transform.SetParent(Contain);
-						ttttt.GetComponent<ItemBase>().SetInfor(item);	
+						Transform spawned = PoolManager.Pools["enemy"].Spawn(Enemies[11].transform);
+						spawned.transform.SetParent(Contain);
+						spawned.GetComponent<ItemBase>().SetInfor(item);	
 					}
 					
 				else
 					if (item.Id == 108)
 					{
-						Transform ttttt = PoolManager.Pools["enemy"].Spawn(Enemies[13].transform);
-						ttttt.transform.SetParent(Contain);
-						ttttt.GetComponent<ItemBase>().SetInfor(item);	
+						Transform spawned = PoolManager.Pools["enemy"].Spawn(Enemies[13].transform);
+						spawned.transform.SetParent(Contain);
+						spawned.GetComponent<ItemBase>().SetInfor(item);	
 					}
 					else
 						if (item.Id == 109)
 						{
-							Transform ttttt = PoolManager.Pools["enemy"].Spawn(Enemies[13].transform);
-							ttttt.transform.SetParent(Contain);
-							ttttt.GetComponent<ItemBase>().SetInfor(item);	
+							Transform spawned = PoolManager.Pools["enemy"].Spawn(Enemies[13].transform);
+							spawned.transform.SetParent(Contain);
+							spawned.GetComponent<ItemBase>().SetInfor(item);	
 						}
 						else
 							if (item.Id == 200)
 							{
-								Transform ttttt = PoolManager.Pools["Dovat"].Spawn(Enemies[4].transform);
-								ttttt.transform.SetParent(Contain);
-								ttttt.GetComponent<ItemBase>().SetInfor(item);	
+								Transform spawned = PoolManager.Pools["Dovat"].Spawn(Enemies[4].transform);
+								spawned.transform.SetParent(Contain);
+								spawned.GetComponent<ItemBase>().SetInfor(item);	
 							}
 							else
 								if (item.Id == 201)
 								{
-									Transform ttttt = PoolManager.Pools["Dovat"].Spawn(Enemies[6].transform);
-									ttttt.transform.SetParent(Contain);
-									ttttt.GetComponent<ItemBase>().SetInfor(item);	
+									Transform spawned = PoolManager.Pools["Dovat"].Spawn(Enemies[6].transform);
+									spawned.transform.SetParent(Contain);
+									spawned.GetComponent<ItemBase>().SetInfor(item);	
 								}
 								else
 									if (item.Id == 202)
 									{
-										Transform ttttt = PoolManager.Pools["Dovat"].Spawn(Enemies[5].transform);
-										ttttt.transform.SetParent(Contain);
-										ttttt.GetComponent<ItemBase>().SetInfor( item);	
+										Transform spawned = PoolManager.Pools["Dovat"].Spawn(Enemies[5].transform);
+										spawned.transform.SetParent(Contain);
+										spawned.GetComponent<ItemBase>().SetInfor( item);	
 									}else
 										if (item.Id == 203)
 										{
-											Transform ttttt = PoolManager.Pools["Dovat"].Spawn(Enemies[8].transform);
-											ttttt.transform.SetParent(Contain);
-											ttttt.GetComponent<ItemBase>().SetInfor( item);	
+											Transform spawned = PoolManager.Pools["Dovat"].Spawn(Enemies[8].transform);
+											spawned.transform.SetParent(Contain);
+											spawned.GetComponent<ItemBase>().SetInfor( item);	
 										}
 										else
 										if (item.Id == 204)
 										{
-											Transform ttttt = PoolManager.Pools["Dovat"].Spawn(Enemies[15].transform);
-											ttttt.transform.SetParent(Contain);
-											ttttt.GetComponent<ItemBase>().SetInfor( item);	
+											Transform spawned = PoolManager.Pools["Dovat"].Spawn(Enemies[15].transform);
+											spawned.transform.SetParent(Contain);
+											spawned.GetComponent<ItemBase>().SetInfor( item);	
 										}
 										else
 										if (item.Id == 205)
 										{
-											Transform ttttt = PoolManager.Pools["Dovat"].Spawn(Enemies[16].transform);
-											ttttt.transform.SetParent(Contain);
-											ttttt.GetComponent<ItemBase>().SetInfor( item);	
+											Transform spawned = PoolManager.Pools["Dovat"].Spawn(Enemies[16].transform);
+											spawned.transform.SetParent(Contain);
+											spawned.GetComponent<ItemBase>().SetInfor( item);	
 										}
 										else
 										if (item.Id == 206)
 										{
-											Transform ttttt = PoolManager.Pools["enemy"].Spawn(Enemies[17].transform);
-											ttttt.transform.SetParent(Contain);
-											ttttt.GetComponent<ItemBase>().SetInfor( item);	
+											Transform spawned = PoolManager.Pools["enemy"].Spawn(Enemies[17].transform);
+											spawned.transform.SetParent(Contain);
+											spawned.GetComponent<ItemBase>().SetInfor( item);	
 										}
 										
                 else
                 {
-                        Transform ttttt = PoolManager.Pools["enemy"].Spawn(Enemies[0].transform);
-                    ttttt.transform.SetParent(Contain);
-                    ttttt.GetComponent<ItemBase>().SetInfor( item);
+                        Transform spawned = PoolManager.Pools["enemy"].Spawn(Enemies[0].transform);
+                    spawned.transform.SetParent(Contain);
+                    spawned.GetComponent<ItemBase>().SetInfor( item);
 
                 }
             }
