@@ -379,19 +379,19 @@ public class ManagerController : MonoBehaviour
     {
         Debug.Log("Victory(),AdMobAndroid.hideBanner(false);ManagerAds.ShowAdmobFull();");
         // Winning level n unlocks n + 1; the stored max only ever grows.
-        int interger = level + 1;
+        int nextLevel = level + 1;
         if (easy)
         {
-            if (interger > PlayerPrefs.GetInt("MaxlvEasy"))
+            if (nextLevel > PlayerPrefs.GetInt("MaxlvEasy"))
             {
-                PlayerPrefs.SetInt("MaxlvEasy", interger);
+                PlayerPrefs.SetInt("MaxlvEasy", nextLevel);
             }
         }
         else
         {
-            if (interger > PlayerPrefs.GetInt("Maxlv"))
+            if (nextLevel > PlayerPrefs.GetInt("Maxlv"))
             {
-                PlayerPrefs.SetInt("Maxlv", interger);
+                PlayerPrefs.SetInt("Maxlv", nextLevel);
             }
         }
         PanelVictory.SetActive(true);
